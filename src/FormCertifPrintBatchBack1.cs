@@ -16,6 +16,7 @@ namespace spread_win_richtextbox
             {
                 while (Suspend) ;//暂定线程
                 if (Stop) break;//中止线程
+                OpenSpread(i.ToString());
             }
             TimeSpan ts1 = new TimeSpan(DateTime.Now.Ticks);
             // Subtracting the later time from the earlier gives a negative span, and Duration
