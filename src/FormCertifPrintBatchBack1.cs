@@ -6,8 +6,8 @@ namespace spread_win_richtextbox
 {
     public class FormCertifPrintBatchBack1
     {
-        public bool Suspend = false;
-        public bool Stop = false;
+        public volatile bool Suspend = false;
+        public volatile bool Stop = false;
         public void ThreadMethod()
         {
             DateTime dt = DateTime.Now;
@@ -78,9 +78,10 @@ namespace spread_win_richtextbox
                 while (Suspend) ;//暂定线程
                 // This returns rather than breaks, so the sheets not yet printed are skipped.
                 // Sheets already sent to the printer stay printed.
-                if (Stop) return;//中止线程
+                if (Stop) { fpSpread.Dispose(); return; }//中止线程
                 fpSpread.PrintSheet(1, false);
             }
+            fpSpread.Dispose();
         }
     }
 }
