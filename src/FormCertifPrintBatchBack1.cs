@@ -10,8 +10,7 @@ namespace spread_win_richtextbox
         public volatile bool Stop = false;
         public void ThreadMethod()
         {
-            DateTime dt = DateTime.Now;
-            TimeSpan ts0 = new TimeSpan(dt.Ticks);
+            TimeSpan ts0 = new TimeSpan(DateTime.Now.Ticks);
             for (int i = 1 ; i <= 100; i++)
             {
                 while (Suspend) ;//暂定线程
