@@ -55,7 +55,7 @@ namespace spread_win_richtextbox
         public void OpenSpreadNew()
         {
             string jobName = "";
-            FarPoint.Win.Spread.FpSpread fpSpread = new FarPoint.Win.Spread.FpSpread();
+            FpSpread fpSpread = new FpSpread();
             fpSpread.Open(AppDomain.CurrentDomain.BaseDirectory + "1.xml");
             string DocName = "检定证书";
             if (fpSpread.GetPrintPageCount(1) > 2)
